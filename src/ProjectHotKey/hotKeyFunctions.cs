@@ -166,7 +166,7 @@ namespace ProjectHotKey
                 {
                     // Ticks in the file name keep successive screenshots from overwriting each
                     // other.
-                    img.Save(this.screenShotSavePath + "\\ScreenShot - " + DateTime.Now.Ticks + ".jpg");
+                    img.Save(Path.Combine(this.screenShotSavePath, "ScreenShot - " + DateTime.Now.Ticks + ".jpg"));
                 }
 
                 if (this.screenShotClipBoard)

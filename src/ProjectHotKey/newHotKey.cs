@@ -26,6 +26,8 @@ namespace ProjectHotKey
             this.setVolume = setVolumeText.Text;
             this.muteChecked = muteChk.Checked;
             this.unMuteChecked = unMuteChk.Checked;
+            this.showTskBarChecked = showTaskChk.Checked;
+            this.hideTaskBarChecked = hideTaskChk.Checked;
             this.programPath = programPathText.Text;
             this.screenShotSavePath = saveScreenShotPath.Text;
             this.saveScreenShotChecked = saveScreenShotChk.Checked;
