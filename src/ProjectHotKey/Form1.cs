@@ -101,7 +101,7 @@ namespace ProjectHotKey
             // The working directory is set to the executable's folder so relative paths resolve
             // there even when started from a .phk file or at startup.
             string exe = Application.ExecutablePath;
-            exe = exe.Substring(0, exe.LastIndexOf("\\"));
+            exe = Path.GetDirectoryName(exe);
             System.IO.Directory.SetCurrentDirectory(exe);
 
             //Create HotKey File
@@ -832,8 +832,7 @@ namespace ProjectHotKey
                 browserPath = browserPath.Split(new string[] { "\"" }, StringSplitOptions.None)[1];
             }
 
-            int lastIndex = Application.ExecutablePath.LastIndexOf("\\");
-            string exe = Application.ExecutablePath.Substring(0, lastIndex);
+            string exe = Path.GetDirectoryName(Application.ExecutablePath);
 
             Process.Start(browserPath, "\"file:///" + exe.Replace("\\", "/") + "/help.html\"");
         }

@@ -7,6 +7,8 @@ using System.Windows.Forms;
 
 namespace Utilities
 {
+    public delegate void hotKeyEventEventHandler(object sender, hotKeyEventArgs e);
+
     /// <summary>
     /// Carries the id of the shortcut that matched.
     /// </summary>
