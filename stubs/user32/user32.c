@@ -39,6 +39,7 @@ typedef struct
 static keyboardHookProc hookProcs[MAX_HOOKS];
 static int hookCount;
 static volatile int hooked;
+static pthread_mutex_t hooking = PTHREAD_MUTEX_INITIALIZER;
 static pthread_t recordThread;
 static Display *recordControl;
 static unsigned char keyDown[256];
@@ -176,42 +177,51 @@ static void *record(void *argument)
 void *SetWindowsHookEx(int idHook, keyboardHookProc callback, void *instance, unsigned int threadId)
 {
     int slot = 0;
+    pthread_mutex_lock(&hooking);
     while (slot < MAX_HOOKS && hookProcs[slot] != NULL)
     {
         slot++;
     }
-    if (slot == MAX_HOOKS)
-    {
-        return NULL;
-    }
-    if (!hooked)
+    if (slot < MAX_HOOKS && !hooked)
     {
         Display *data = XOpenDisplay(NULL);
         int major, minor;
-        if (data == NULL)
+        recordControl = data == NULL ? NULL : XOpenDisplay(NULL);
+        if (recordControl != NULL && XRecordQueryVersion(recordControl, &major, &minor))
         {
-            return NULL;
+            hooked = 1;
+            pthread_create(&recordThread, NULL, record, data);
         }
-        recordControl = XOpenDisplay(NULL);
-        if (!XRecordQueryVersion(recordControl, &major, &minor))
+        else
         {
-            XCloseDisplay(data);
-            XCloseDisplay(recordControl);
-            return NULL;
+            if (data != NULL)
+            {
+                XCloseDisplay(data);
+            }
+            if (recordControl != NULL)
+            {
+                XCloseDisplay(recordControl);
+            }
         }
-        hooked = 1;
-        pthread_create(&recordThread, NULL, record, data);
+    }
+    if (slot == MAX_HOOKS || !hooked)
+    {
+        pthread_mutex_unlock(&hooking);
+        return NULL;
     }
     hookProcs[slot] = callback;
     hookCount++;
+    pthread_mutex_unlock(&hooking);
     return (void *)(intptr_t)(slot + 1);
 }
 
 int UnhookWindowsHookEx(void *hook)
 {
     intptr_t slot = (intptr_t)hook - 1;
+    pthread_mutex_lock(&hooking);
     if (slot < 0 || slot >= MAX_HOOKS || hookProcs[slot] == NULL)
     {
+        pthread_mutex_unlock(&hooking);
         return 0;
     }
     hookProcs[slot] = NULL;
@@ -220,6 +230,7 @@ int UnhookWindowsHookEx(void *hook)
         hooked = 0;
         pthread_join(recordThread, NULL);
     }
+    pthread_mutex_unlock(&hooking);
     return 1;
 }
 
