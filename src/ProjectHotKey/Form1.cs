@@ -907,6 +907,8 @@ namespace ProjectHotKey
             // minimized.
             this.Show();
             this.WindowState = FormWindowState.Normal;
+            // Mono leaves the menu's items unplaced after the minimized window is shown again.
+            this.menuStrip1.PerformLayout();
         }
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)

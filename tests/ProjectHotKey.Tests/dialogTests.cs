@@ -31,6 +31,10 @@ namespace ProjectHotKey.Tests
             Registry.ClassesRoot.CreateSubKey(".phk").SetValue("Content Type", "changed");
             reach.newForm1();
             Assert.Equal("changed", Registry.ClassesRoot.OpenSubKey(".phk").GetValue("Content Type"));
+
+            // The program's own next start writes the association again.
+            Registry.ClassesRoot.DeleteSubKeyTree(".phk", false);
+            Registry.ClassesRoot.DeleteSubKeyTree("Project HotKey", false);
         }
 
         [Fact]
