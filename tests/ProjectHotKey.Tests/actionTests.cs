@@ -1,3 +1,4 @@
+using System.IO;
 using CoreAudioApi;
 using Xunit;
 
@@ -39,6 +40,20 @@ namespace ProjectHotKey.Tests
             hotKey.muteSound = false;
             hotKey.callFunction();
             Assert.False(volume.Mute);
+        }
+
+        [Fact]
+        public void aScreenShotIsSavedInsideTheChosenFolder()
+        {
+            string folder = reach.newFolder();
+            hotKeyFunctions hotKey = new hotKeyFunctions();
+            hotKey.setVolume = -1;
+            hotKey.screenShot = true;
+            hotKey.screenShotSavePath = folder;
+
+            hotKey.callFunction();
+
+            Assert.Single(Directory.GetFiles(folder, "ScreenShot - *.jpg"));
         }
     }
 }
