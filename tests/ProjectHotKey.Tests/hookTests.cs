@@ -27,20 +27,12 @@ namespace ProjectHotKey.Tests
 
         private void down(params int[] keys)
         {
-            foreach (int key in keys)
-            {
-                globalKeyboardHook.keyboardHookStruct data = new globalKeyboardHook.keyboardHookStruct { vkCode = key };
-                hook.hookProc(0, 0x100, ref data);
-            }
+            reach.send(hook, 0x100, keys);
         }
 
         private void up(params int[] keys)
         {
-            foreach (int key in keys)
-            {
-                globalKeyboardHook.keyboardHookStruct data = new globalKeyboardHook.keyboardHookStruct { vkCode = key };
-                hook.hookProc(0, 0x101, ref data);
-            }
+            reach.send(hook, 0x101, keys);
         }
 
         [Fact]

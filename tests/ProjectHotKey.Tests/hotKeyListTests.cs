@@ -78,9 +78,10 @@ namespace ProjectHotKey.Tests
         public void deletingAHotKeyTakesItFromTheListAndTheHook()
         {
             string marker = Path.Combine(folder, "ran");
+            string program = reach.newScript(folder, marker);
             add(reach.fields("a", 1, true));
             add(reach.fields("b", 1, true));
-            add(reach.fields("c", 1, true, 4, reach.newScript(folder, marker)));
+            add(reach.fields("c", 1, true, 4, program));
             ListBox list = reach.get<ListBox>(form, "HotKeyList");
             globalKeyboardHook hook = reach.get<globalKeyboardHook>(form, "gkh");
             form.Show();
@@ -88,17 +89,12 @@ namespace ProjectHotKey.Tests
             reach.call(form, "HotKeyList_MouseDown", list, new MouseEventArgs(MouseButtons.Right, 1, 5, list.ItemHeight + 2, 0));
             reach.call(form, "HotKeyList_KeyUp", list, new KeyEventArgs(Keys.Delete));
 
-            Assert.Equal(new[] { "HotKey: Ctrl + a", "HotKey: Ctrl + c | exe: \"" + reach.newScript(folder, marker) + "\"" }, reach.listed(form));
+            Assert.Equal(new[] { "HotKey: Ctrl + a", "HotKey: Ctrl + c | exe: \"" + program + "\"" }, reach.listed(form));
             Assert.Null(hook.getHotKeyById(1));
             Assert.Equal("Project HotKey*", form.Text);
 
             // The hotkey after the deleted one still runs its own action.
-            hook.KeyDown += delegate { };
-            foreach (int key in new[] { 0xA2, 0x43 })
-            {
-                globalKeyboardHook.keyboardHookStruct data = new globalKeyboardHook.keyboardHookStruct { vkCode = key };
-                hook.hookProc(0, 0x100, ref data);
-            }
+            reach.send(hook, 0x100, 0xA2, 0x43);
             Assert.True(reach.waitFor(marker));
             form.Close();
         }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Utilities;
 
 namespace ProjectHotKey.Tests
 {
@@ -45,6 +46,19 @@ namespace ProjectHotKey.Tests
             catch (TargetInvocationException e)
             {
                 throw e.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// Hands each key to the hook as the stand-in does, with wParam 0x100 for down or 0x101
+        /// for up.
+        /// </summary>
+        public static void send(globalKeyboardHook hook, int wParam, params int[] keys)
+        {
+            foreach (int key in keys)
+            {
+                globalKeyboardHook.keyboardHookStruct data = new globalKeyboardHook.keyboardHookStruct { vkCode = key };
+                hook.hookProc(0, wParam, ref data);
             }
         }
 
