@@ -45,16 +45,27 @@ static Display *recordControl;
 static unsigned char keyDown[256];
 static unsigned char keyToggled[256];
 
-/* Mono's Windows Forms opened its own display first, so each thread gets a display of its own. */
-static __thread Display *threadDisplay;
+/* Mono's Windows Forms opened its own display first, so each thread gets a display of its own,
+ * closed when that thread ends. */
+static pthread_key_t threadDisplay;
+
+static void closeDisplay(void *dpy)
+{
+    XCloseDisplay(dpy);
+}
+
+__attribute__((constructor)) static void makeThreadDisplay(void)
+{
+    pthread_key_create(&threadDisplay, closeDisplay);
+}
 
 static Display *display(void)
 {
-    if (threadDisplay == NULL)
+    if (pthread_getspecific(threadDisplay) == NULL)
     {
-        threadDisplay = XOpenDisplay(NULL);
+        pthread_setspecific(threadDisplay, XOpenDisplay(NULL));
     }
-    return threadDisplay;
+    return pthread_getspecific(threadDisplay);
 }
 
 static int virtualKey(KeySym sym)
