@@ -147,7 +147,7 @@ namespace ProjectHotKey
                     // "%1" passes the opened file as the first command-line argument, which the
                     // constructor reads as cmdArgs[1].
                     pai.Create("Project HotKey File", new ProgramVerb("Open", Application.ExecutablePath + " %1"));
-                    pai.DefaultIcon = new ProgramIcon(exe + "\\program.ico");
+                    pai.DefaultIcon = new ProgramIcon(Path.Combine(exe, "program.ico"));
                 }
             }
             catch

@@ -27,6 +27,7 @@ namespace ProjectHotKey.Tests
             {
                 Assert.Equal(Application.ExecutablePath + " %1", command.GetValue(null));
             }
+            Assert.Equal(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "program.ico"), Registry.ClassesRoot.OpenSubKey("Project HotKey\\DefaultIcon").GetValue(null));
 
             Registry.ClassesRoot.CreateSubKey(".phk").SetValue("Content Type", "changed");
             reach.newForm1();
