@@ -97,6 +97,9 @@ namespace ProjectHotKey
         public Form1()
         {
             InitializeComponent();
+            // Mono's NotifyIcon(IContainer) does not add itself to the container, so the tray icon
+            // would be left to the finalizer after the X connection is closed.
+            components.Add(projectHotKeyTrayIcon);
     
             // The working directory is set to the executable's folder so relative paths resolve
             // there even when started from a .phk file or at startup.
@@ -904,11 +907,12 @@ namespace ProjectHotKey
         private void projectHotKeyTrayIcon_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // Show must come before restoring the state, since the window was hidden when
-            // minimized.
+            // minimized. Mono raises Resize inside Show while the window still counts as
+            // minimized, and Form1_Resize would hide it again, so it is detached for the Show.
+            this.Resize -= Form1_Resize;
             this.Show();
+            this.Resize += Form1_Resize;
             this.WindowState = FormWindowState.Normal;
-            // Mono leaves the menu's items unplaced after the minimized window is shown again.
-            this.menuStrip1.PerformLayout();
         }
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)

@@ -167,18 +167,25 @@ namespace ProjectHotKey.Tests
         }
 
         [Fact]
-        public void minimizingHidesToTheTrayWithOneBalloonTip()
+        public void minimizingHidesToTheTrayWithOneBalloonTipAndTheTrayIconShowsTheFormAgain()
         {
             // Without a window manager X keeps a shown window's state, so the form is minimized
-            // before it is shown; showing it again from the tray is tried by hand.
+            // before it is shown.
             form.WindowState = FormWindowState.Minimized;
             reach.call(form, "OnResize", EventArgs.Empty);
             Assert.False(form.Visible);
             Assert.False(reach.get<bool>(form, "balloonTip"));
 
             reach.call(form, "projectHotKeyTrayIcon_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Assert.True(form.Visible);
             Assert.Equal(FormWindowState.Normal, form.WindowState);
-            form.Close();
+
+            // Exit closes the form, which takes the tray icon with it rather than leave it to the
+            // finalizer.
+            bool trayIconDisposed = false;
+            reach.get<NotifyIcon>(form, "projectHotKeyTrayIcon").Disposed += delegate { trayIconDisposed = true; };
+            reach.call(form, "exitToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.True(trayIconDisposed);
         }
     }
 }
