@@ -117,7 +117,9 @@ namespace ProjectHotKey.Tests
                 return clicks;
             };
 
+            // The form handles the events of its showing before the click.
             Cursor.Position = Point.Empty;
+            Assert.Equal(0, clicksAfter(500));
             hotKey.callFunction();
             Assert.Equal(1, clicksAfter(1000));
 
