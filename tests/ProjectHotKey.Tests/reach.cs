@@ -96,12 +96,13 @@ namespace ProjectHotKey.Tests
         }
 
         /// <summary>
-        /// A shell script that writes its first argument, or "ran", into the file marker.
+        /// A shell script that writes its first argument, or "ran", into the file marker, which
+        /// appears only once it is written.
         /// </summary>
         public static string newScript(string folder, string marker)
         {
             string script = Path.Combine(folder, "action.sh");
-            File.WriteAllText(script, "#!/bin/sh\necho \"${1:-ran}\" > '" + marker + "'\n");
+            File.WriteAllText(script, "#!/bin/sh\necho \"${1:-ran}\" > '" + marker + ".part' && mv '" + marker + ".part' '" + marker + "'\n");
             System.Diagnostics.Process.Start("chmod", "+x '" + script + "'").WaitForExit();
             return script;
         }
