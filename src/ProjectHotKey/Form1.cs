@@ -148,8 +148,8 @@ namespace ProjectHotKey
                 if (!pai.Exists)
                 {
                     // "%1" passes the opened file as the first command-line argument, which the
-                    // constructor reads as cmdArgs[1].
-                    pai.Create("Project HotKey File", new ProgramVerb("Open", Application.ExecutablePath + " %1"));
+                    // constructor reads as cmdArgs[1]; the quotes keep paths with spaces whole.
+                    pai.Create("Project HotKey File", new ProgramVerb("Open", "\"" + Application.ExecutablePath + "\" \"%1\""));
                     pai.DefaultIcon = new ProgramIcon(Path.Combine(exe, "program.ico"));
                 }
             }

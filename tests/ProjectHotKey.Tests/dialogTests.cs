@@ -25,7 +25,7 @@ namespace ProjectHotKey.Tests
             }
             using (RegistryKey command = Registry.ClassesRoot.OpenSubKey("Project HotKey\\shell\\Open\\command"))
             {
-                Assert.Equal(Application.ExecutablePath + " %1", command.GetValue(null));
+                Assert.Equal("\"" + Application.ExecutablePath + "\" \"%1\"", command.GetValue(null));
             }
             Assert.Equal(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "program.ico"), Registry.ClassesRoot.OpenSubKey("Project HotKey\\DefaultIcon").GetValue(null));
 
