@@ -48,7 +48,7 @@ namespace ProjectHotKey
 
         //mouse moves
         [DllImport("user32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
-        public static extern void mouse_event(long dwFlags, long dx, long dy, long cButtons, long dwExtraInfo);
+        public static extern void mouse_event(int dwFlags, int dx, int dy, int cButtons, IntPtr dwExtraInfo);
         private const int MOUSEEVENTF_LEFTDOWN = 0x02;
         private const int MOUSEEVENTF_LEFTUP = 0x04;
         private const int MOUSEEVENTF_RIGHTDOWN = 0x08;
@@ -293,8 +293,8 @@ namespace ProjectHotKey
                 Cursor.Position = new Point(x, y);
             }
 
-            mouse_event(MOUSEEVENTF_LEFTDOWN, 0, 0, 0, 0);
-            mouse_event(MOUSEEVENTF_LEFTUP, 0, 0, 0, 0);
+            mouse_event(MOUSEEVENTF_LEFTDOWN, 0, 0, 0, IntPtr.Zero);
+            mouse_event(MOUSEEVENTF_LEFTUP, 0, 0, 0, IntPtr.Zero);
 
             if (x != -1 && y != -1)
             {
@@ -324,7 +324,7 @@ namespace ProjectHotKey
                 Cursor.Position = new Point(x, y);
             }
 
-            mouse_event(mouseDown, 0, 0, 0, 0);
+            mouse_event(mouseDown, 0, 0, 0, IntPtr.Zero);
 
             if (x != -1 && y != -1)
             {
@@ -348,7 +348,7 @@ namespace ProjectHotKey
 
             hotKeyFunctions.SetForegroundWindow(window2);
 
-            mouse_event(mouseUp, 0, 0, 0, 0);
+            mouse_event(mouseUp, 0, 0, 0, IntPtr.Zero);
 
             hotKeyFunctions.SetForegroundWindow(window);
 

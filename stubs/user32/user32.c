@@ -277,7 +277,7 @@ short GetKeyState(int vKey)
     return (short)((keyDown[vKey] ? 0x8000 : 0) | keyToggled[vKey]);
 }
 
-void mouse_event(int64_t flags, int64_t dx, int64_t dy, int64_t buttons, int64_t extra)
+void mouse_event(uint32_t flags, uint32_t dx, uint32_t dy, uint32_t buttons, uintptr_t extra)
 {
     Display *dpy = display();
     if (dpy == NULL)
