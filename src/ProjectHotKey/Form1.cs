@@ -108,7 +108,7 @@ namespace ProjectHotKey
             System.IO.Directory.SetCurrentDirectory(exe);
 
             //Create HotKey File
-            currentHotKeyFile = Application.CommonAppDataPath + "hotKeys.phk";
+            currentHotKeyFile = Path.Combine(Application.CommonAppDataPath, "hotKeys.phk");
             // When opened through the .phk file association, the first argument is the file to
             // load and becomes the file Save writes to.
             string[] cmdArgs = Environment.GetCommandLineArgs();
