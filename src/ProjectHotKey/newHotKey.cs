@@ -37,8 +37,8 @@ namespace ProjectHotKey
             this.lockComputerChecked = lockComputerChk.Checked;
             this.logOffChecked = logOffChk.Checked;
 
-            // sendText is only ever set to true here, never reset, so saving again after clearing
-            // the box still reports the earlier text.
+            // sendText is reset on each save, so saving again after clearing the box sends no text.
+            this.sendText = false;
             if(sendTextText.Text != string.Empty)
             {
                 this.sendText = true;
@@ -67,6 +67,7 @@ namespace ProjectHotKey
             ofd.Filter = "(*.exe)|*.exe";
             ofd.FileOk += new System.ComponentModel.CancelEventHandler(ofd_FileOk);
             ofd.ShowDialog();
+            ofd.Dispose();
         }
 
         /// <summary>
@@ -89,6 +90,7 @@ namespace ProjectHotKey
             {
                 saveScreenShotPath.Text = fbd.SelectedPath;
             }
+            fbd.Dispose();
         }
                
 
