@@ -767,6 +767,7 @@ namespace ProjectHotKey
                 // this removes it from the startup procedures
                 rk.DeleteValue("Project HotKey", false);
             }
+            rk.Close();
         }
         #endregion
 

@@ -83,15 +83,17 @@ namespace ProjectHotKey.Tests
         [Fact]
         public void runAtStartWritesTheRunValueAndDontRunAtStartRemovesIt()
         {
-            // The Run key is one that every Windows has.
-            RegistryKey run = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+            // The Run key is one that every Windows has. Mono leaves a key's other open handles
+            // empty once one is closed, so each check opens it again.
+            string run = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run";
+            Registry.CurrentUser.CreateSubKey(run).Close();
             Form1 form = reach.newForm1();
 
             reach.call(form, "addToStartUp", true);
-            Assert.Equal(Application.ExecutablePath, run.GetValue("Project HotKey"));
+            Assert.Equal(Application.ExecutablePath, Registry.CurrentUser.OpenSubKey(run).GetValue("Project HotKey"));
 
             reach.call(form, "addToStartUp", false);
-            Assert.Null(run.GetValue("Project HotKey"));
+            Assert.Null(Registry.CurrentUser.OpenSubKey(run).GetValue("Project HotKey"));
         }
     }
 }
