@@ -830,10 +830,15 @@ namespace ProjectHotKey
 
             string browserPath = (string)rk.GetValue(null);
             // The registered http command may be quoted, as in "path" args; the text between the
-            // first pair of quotes is the browser path.
+            // first pair of quotes is the browser path. Unquoted, as in path args, the text before
+            // the first space is, unless the whole command is itself a file.
             if (browserPath[0] == '\"')
             {
                 browserPath = browserPath.Split(new string[] { "\"" }, StringSplitOptions.None)[1];
+            }
+            else if (!File.Exists(browserPath))
+            {
+                browserPath = browserPath.Split(' ')[0];
             }
 
             string exe = Path.GetDirectoryName(Application.ExecutablePath);
