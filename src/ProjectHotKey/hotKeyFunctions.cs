@@ -238,7 +238,8 @@ namespace ProjectHotKey
         }
         /// <summary>
         /// autoClickOn is static, so toggling from any instance starts or stops the one loop. After
-        /// it is turned off, the thread ends once its current click and sleep finish.
+        /// it is turned off, the thread ends once its current click and sleep finish, or once a
+        /// later toggle has started the thread that replaces it.
         /// </summary>
         private void toggleAutoClickExec()
         {
@@ -269,7 +270,7 @@ namespace ProjectHotKey
                 mDown = MOUSEEVENTF_RIGHTDOWN;
             }
 
-            while(autoClickOn)
+            while(autoClickOn && clickThread == Thread.CurrentThread)
             {
                 sendMouseClick(mouseClickX, mouseClickY, mUp, mDown);
                 Thread.Sleep(rand.Next(clickIntervalMin,clickIntervalMax));
