@@ -169,10 +169,15 @@ namespace ProjectHotKey
                     img.Save(Path.Combine(this.screenShotSavePath, "ScreenShot - " + DateTime.Now.Ticks + ".jpg"));
                 }
 
+                // An image handed to the clipboard stays, as the clipboard holds it.
                 if (this.screenShotClipBoard)
                 {
                     Clipboard.Clear();
                     Clipboard.SetImage(img);
+                }
+                else
+                {
+                    img.Dispose();
                 }
             }
 
@@ -369,6 +374,7 @@ namespace ProjectHotKey
             Bitmap bmp = new Bitmap(bounds.Width, bounds.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             Graphics gr = Graphics.FromImage(bmp);
             gr.CopyFromScreen(bounds.X, bounds.Y, 0, 0, bounds.Size, CopyPixelOperation.SourceCopy);
+            gr.Dispose();
 
             return bmp;
         }
