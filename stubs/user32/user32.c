@@ -300,7 +300,8 @@ void mouse_event(uint32_t flags, uint32_t dx, uint32_t dy, uint32_t buttons, uin
     {
         XTestFakeButtonEvent(dpy, 3, False, CurrentTime);
     }
-    XFlush(dpy);
+    // As on Windows, the click has happened when the call returns, before the cursor is moved back.
+    XSync(dpy, False);
 }
 
 void *GetForegroundWindow(void)
