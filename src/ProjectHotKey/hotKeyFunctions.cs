@@ -3,7 +3,6 @@ using System.IO;
 using System.Web;
 using System.Runtime.InteropServices;
 using System.Threading;
-using System.Threading;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows;
@@ -94,7 +93,7 @@ namespace ProjectHotKey
         public hotKeyFunctions()
         {
             CoreAudioApi.MMDeviceEnumerator DevEnum = new CoreAudioApi.MMDeviceEnumerator();
-            device = (CoreAudioApi.MMDevice)DevEnum.GetDefaultAudioEndpoint(CoreAudioApi.EDataFlow.eRender, CoreAudioApi.ERole.eMultimedia);
+            device = DevEnum.GetDefaultAudioEndpoint(CoreAudioApi.EDataFlow.eRender, CoreAudioApi.ERole.eMultimedia);
         }
 
         public void callFunction()

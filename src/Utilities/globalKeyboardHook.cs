@@ -131,7 +131,7 @@ namespace Utilities
                     // VkKeyScan is declared as returning byte, so only its low byte, the
                     // virtual-key code, is kept; the shift state is dropped. A letter such as 'a'
                     // maps to the key code 0x41.
-                    keyCodes[index] = VkKeyScan(hotKeyString[i]); ;
+                    keyCodes[index] = VkKeyScan(hotKeyString[i]);
                 }
                 
             }
@@ -144,7 +144,6 @@ namespace Utilities
         public hotKey(int[] _keyCodes, int _id)
         {
             id = _id;
-            keyCodes = new int[_keyCodes.Length];
             keyCodes = _keyCodes;
         }
 
