@@ -175,7 +175,7 @@ namespace ProjectHotKey
             this.projectHotKeyTrayIcon.Icon = ((System.Drawing.Icon)(resources.GetObject("projectHotKeyTrayIcon.Icon")));
             this.projectHotKeyTrayIcon.Text = "Project HotKey";
             this.projectHotKeyTrayIcon.Visible = true;
-            this.projectHotKeyTrayIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(this.projectHotKeyTrayIcon_MouseDoubleClick);
+            this.projectHotKeyTrayIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(this.projectHotKeyTrayIcon_MouseClick);
             // 
             // Form1
             // 

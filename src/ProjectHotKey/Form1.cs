@@ -760,7 +760,7 @@ namespace ProjectHotKey
             if (RunOnStartup)
             {
                 // Application.ExecutablePath is the path to the compiled and running program
-                rk.SetValue("Project HotKey", Application.ExecutablePath.ToString());
+                rk.SetValue("Project HotKey", Application.ExecutablePath);
             }
             else
             {
@@ -910,7 +910,7 @@ namespace ProjectHotKey
 
         }
 
-        private void projectHotKeyTrayIcon_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void projectHotKeyTrayIcon_MouseClick(object sender, MouseEventArgs e)
         {
             // Show must come before restoring the state, since the window was hidden when
             // minimized. Mono raises Resize inside Show while the window still counts as

@@ -176,7 +176,7 @@ namespace ProjectHotKey.Tests
             Assert.False(form.Visible);
             Assert.False(reach.get<bool>(form, "balloonTip"));
 
-            reach.call(form, "projectHotKeyTrayIcon_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            reach.call(form, "projectHotKeyTrayIcon_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             Assert.True(form.Visible);
             Assert.Equal(FormWindowState.Normal, form.WindowState);
 
