@@ -41,7 +41,7 @@ namespace ProjectHotKey
         private CheckBox shutDownChk;
         private CheckBox hibernateChk;
         private CheckBox standByChk;
-        private Button button1;
+        private Button addSpecialKeyButton;
         private TextBox sendTextText;
         private Label label8;
         private TextBox mouseClickYText;
@@ -139,7 +139,7 @@ namespace ProjectHotKey
             this.programPathText = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.saveHotKey = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.addSpecialKeyButton = new System.Windows.Forms.Button();
             this.MaxWinCheck = new System.Windows.Forms.CheckBox();
             this.minWinCheck = new System.Windows.Forms.CheckBox();
             this.normWinCheck = new System.Windows.Forms.CheckBox();
@@ -526,15 +526,15 @@ namespace ProjectHotKey
             this.saveHotKey.UseVisualStyleBackColor = true;
             this.saveHotKey.Click += new System.EventHandler(this.saveHotKey_Click);
             // 
-            // button1
+            // addSpecialKeyButton
             // 
-            this.button1.Location = new System.Drawing.Point(232, 25);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(96, 27);
-            this.button1.TabIndex = 7;
-            this.button1.Text = "Add Special Key";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.addSpecialKeyButton.Location = new System.Drawing.Point(232, 25);
+            this.addSpecialKeyButton.Name = "addSpecialKeyButton";
+            this.addSpecialKeyButton.Size = new System.Drawing.Size(96, 27);
+            this.addSpecialKeyButton.TabIndex = 7;
+            this.addSpecialKeyButton.Text = "Add Special Key";
+            this.addSpecialKeyButton.UseVisualStyleBackColor = true;
+            this.addSpecialKeyButton.Click += new System.EventHandler(this.addSpecialKeyButton_Click);
             // 
             // MaxWinCheck
             // 
@@ -623,7 +623,7 @@ namespace ProjectHotKey
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(784, 562);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.addSpecialKeyButton);
             this.Controls.Add(this.saveHotKey);
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.shiftChk);

@@ -94,7 +94,7 @@ namespace ProjectHotKey
         }
                
 
-        private void button1_Click(object sender, EventArgs e)
+        private void addSpecialKeyButton_Click(object sender, EventArgs e)
         {
             var addSpecialKeyForm = new addSpecialKey();
             addSpecialKeyForm.specialKeySelected += specialKeySelected;

@@ -43,7 +43,7 @@ namespace ProjectHotKey.Tests
         {
             newHotKey dialog = new newHotKey();
             dialog.Show();
-            reach.call(dialog, "button1_Click", null, EventArgs.Empty);
+            reach.call(dialog, "addSpecialKeyButton_Click", null, EventArgs.Empty);
             addSpecialKey keyForm = Application.OpenForms.OfType<addSpecialKey>().Single();
 
             reach.call(keyForm, "OnKeyDown", new KeyEventArgs(Keys.F5));
