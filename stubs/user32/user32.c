@@ -286,19 +286,19 @@ void mouse_event(uint32_t flags, uint32_t dx, uint32_t dy, uint32_t buttons, uin
     }
     if (flags & 0x02)
     {
-        XTestFakeButtonEvent(dpy, 1, True, CurrentTime);
+        XTestFakeButtonEvent(dpy, Button1, True, CurrentTime);
     }
     if (flags & 0x04)
     {
-        XTestFakeButtonEvent(dpy, 1, False, CurrentTime);
+        XTestFakeButtonEvent(dpy, Button1, False, CurrentTime);
     }
     if (flags & 0x08)
     {
-        XTestFakeButtonEvent(dpy, 3, True, CurrentTime);
+        XTestFakeButtonEvent(dpy, Button3, True, CurrentTime);
     }
     if (flags & 0x10)
     {
-        XTestFakeButtonEvent(dpy, 3, False, CurrentTime);
+        XTestFakeButtonEvent(dpy, Button3, False, CurrentTime);
     }
     // As on Windows, the click has happened when the call returns, before the cursor is moved back.
     XSync(dpy, False);
